@@ -59,7 +59,9 @@ namespace Microsoft.VisualStudio.DebuggerVisualizers
 	/// </summary>
 	public class VisualizerDevelopmentHost : IDialogVisualizerService, IVisualizerObjectProvider
 	{
+		object target;
 		Type visualizer;
+		Type objectSource;
 		MemoryStream data = new MemoryStream();
 
 		public VisualizerDevelopmentHost(object objectToVisualize, Type visualizer)
@@ -69,12 +71,14 @@ namespace Microsoft.VisualStudio.DebuggerVisualizers
 
 		public VisualizerDevelopmentHost(object objectToVisualize, Type visualizer, Type visualizerObjectSource)
 		{
+			target = objectToVisualize;
 			this.visualizer = visualizer;
-			((VisualizerObjectSource)Activator.CreateInstance(visualizerObjectSource)).GetData(objectToVisualize, data);
+			objectSource = visualizerObjectSource;
 		}
 
 		public void ShowVisualizer()
 		{
+			((VisualizerObjectSource)Activator.CreateInstance(objectSource)).GetData(target, data);
 			((DialogDebuggerVisualizer)Activator.CreateInstance(visualizer)).ShowFrom(this);
 		}
 
