@@ -6,8 +6,8 @@ using Dundas.Charting.WebControl.Design;
 using Dundas.Charting.WinControl.Design;
 using System.IO;
 
-[assembly: System.Diagnostics.DebuggerVisualizer(typeof(Dundas.Charting.SeriesDebuggerSide.SeriesDbgVisualizer), typeof(Dundas.Charting.SeriesDebuggerSide.WinSeriesObjectSource), Target = typeof(DataSet), Description = "Dundas Chart data series visualizer (WinForms)")]
-[assembly: System.Diagnostics.DebuggerVisualizer(typeof(Dundas.Charting.SeriesDebuggerSide.SeriesDbgVisualizer), typeof(Dundas.Charting.SeriesDebuggerSide.WebSeriesObjectSource), Target = typeof(DataSet), Description = "Dundas Chart data series visualizer (WebForms)")]
+[assembly: System.Diagnostics.DebuggerVisualizer(typeof(Dundas.Charting.SeriesDebuggerSide.SeriesDbgVisualizer), typeof(Dundas.Charting.SeriesDebuggerSide.WinSeriesObjectSource), Target = typeof(Dundas.Charting.WinControl.Design.IChartDataSourceProvider), Description = "Dundas Chart data series visualizer (WinForms)")]
+[assembly: System.Diagnostics.DebuggerVisualizer(typeof(Dundas.Charting.SeriesDebuggerSide.SeriesDbgVisualizer), typeof(Dundas.Charting.SeriesDebuggerSide.WebSeriesObjectSource), Target = typeof(Dundas.Charting.WebControl.Design.IChartDataSourceProvider), Description = "Dundas Chart data series visualizer (WebForms)")]
 
 namespace Dundas.Charting.SeriesDebuggerSide
 {
