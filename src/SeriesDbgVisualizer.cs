@@ -83,12 +83,10 @@ namespace Dundas.Charting.SeriesDebuggerSide
 		/// </summary>
 		public override void GetData(object target, Stream outgoingData)
 		{
-            DataSet data = new DataSet();
             Dundas.Charting.WebControl.Design.IChartDataSourceProvider provider = target as Dundas.Charting.WebControl.Design.IChartDataSourceProvider;
             if (provider != null)
             {
-                data = provider.GetData();
-                Serialize(outgoingData, data);
+                Serialize(outgoingData, provider.GetData());
             }
 		}
 	}
@@ -103,12 +101,10 @@ namespace Dundas.Charting.SeriesDebuggerSide
 		/// </summary>
 		public override void GetData(object target, Stream outgoingData)
 		{
-            DataSet data = new DataSet();
 			Dundas.Charting.WinControl.Design.IChartDataSourceProvider provider = target as Dundas.Charting.WinControl.Design.IChartDataSourceProvider;
 			if (provider != null)
 			{
-                data = provider.GetData();
-				Serialize(outgoingData, data);
+				Serialize(outgoingData, provider.GetData());
 			}
 		}
 	}
